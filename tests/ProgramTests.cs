@@ -38,13 +38,10 @@ namespace Despertador.Tests
 		[Fact]
 		public void Cargar_MuestraLaAlarmaDelConfig()
 		{
-			string sAjustes = "";
-			foreach (string sDia in new[] { "bLunes", "bMiercoles", "bDomingo" })
-				sAjustes += "<add key='" + sDia + "' value='True'/>";
-			foreach (string sDia in new[] { "bMartes", "bJueves", "bViernes", "bSabado" })
-				sAjustes += "<add key='" + sDia + "' value='False'/>";
-			File.WriteAllText(Path.Combine(sCarpeta, "Despertador.dll.config"), "<configuration><appSettings>" + sAjustes
-				+ "<add key='iHora' value='7'/><add key='iMinutos' value='5'/><add key='RutaCancion' value='radio.mp3'/>"
+			File.WriteAllText(Path.Combine(sCarpeta, "Despertador.dll.config"), "<configuration><appSettings>"
+				+ "<add key='bLunes' value='True'/><add key='bMartes' value='False'/><add key='bMiercoles' value='True'/>"
+				+ "<add key='bJueves' value='False'/><add key='bViernes' value='False'/><add key='bSabado' value='False'/>"
+				+ "<add key='bDomingo' value='True'/><add key='iHora' value='7'/><add key='iMinutos' value='5'/><add key='RutaCancion' value='radio.mp3'/>"
 				+ "<add key='NombreCiudad' value='Sevilla'/><add key='CodCiudad' value='2510911'/></appSettings></configuration>");
 
 			Assert.Equal("Hora: 7:05\nDias: L-X---D\nCancion: radio.mp3\nCiudad: Sevilla (2510911)\n", Ejecutar(0));
