@@ -9,7 +9,7 @@ namespace Despertador.Tests
 	/// Runs the built program as a process from a fresh copy of this output folder, so each test has its own
 	/// Despertador.dll.config.
 	/// </summary>
-	public class ProgramTests
+	public class ProgramTests : IDisposable
 	{
 		private readonly string sCarpeta = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 
@@ -18,6 +18,11 @@ namespace Despertador.Tests
 			Directory.CreateDirectory(sCarpeta);
 			foreach (string sFichero in Directory.GetFiles(AppContext.BaseDirectory))
 				File.Copy(sFichero, Path.Combine(sCarpeta, Path.GetFileName(sFichero)));
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(sCarpeta, true);
 		}
 
 		private string Ejecutar(int iCodigo, params string[] args)
